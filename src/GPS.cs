@@ -11,7 +11,7 @@ namespace XYZ2BLH
     public class GPS
     {
         private const double sigma = 1.616045603698453e-10;
-        public const double a = 637813700;
+        public const double a = 6378137;
         private const double f = 298.257223563;
         public static void xyzToBLH(ref double X, ref double Y, ref double Z)
         {
@@ -23,20 +23,20 @@ namespace XYZ2BLH
             double B0;
             double B;
             y = Math.Atan(Y / X) * 180 / Math.PI;
-            if (y < 0)
+            if (X < 0)
             {
-                // The sign of Y picks the quadrant when the arctangent is negative, e.g. X=-1, Y=1
-                // gives -45, which becomes 135.
+                // When X is negative the sign of Y picks the quadrant, e.g. X=-1, Y=1 gives -45,
+                // which becomes 135, and X=-1, Y=-1 gives 45, which becomes -135.
                 if (Y > 0)
                 {
                     y += 180;
                 }
                 else
                 {
-                    y = -y - 180;
+                    y -= 180;
                 }
             }
-            //如果Y大于0，经度 = 经度 + 180度；如果Y小于0，经度 = -经度 - 180度
+            //如果X小于0：Y大于0时，经度 = 经度 + 180度；否则，经度 = 经度 - 180度
             double N0 = 1;
             double H0 = 0;
             double N, W, V;

@@ -50,7 +50,7 @@ namespace XYZ2BLH
                 V = Math.Sqrt(Math.Pow(X, 2) + Math.Pow(Y, 2)) / Math.Cos(B0);
                 H0 = V - N;
                 W = 1 - Math.Pow(e, 2) * N / (N + H0);
-                B = Math.Atan(u0 * 1 / W);
+                B = Math.Atan(u0 / W);
                 N0 = B0 - B;
                 if (N0 < 0)
                 {
